@@ -71,8 +71,8 @@ namespace SyneDex.Tools
                 try
                 {
                     var operation = create ? "create" : "delete";
-                    var message = string.Format("Unable to {3} event log source: {0}{1}{1}{2}",
-                        source, Environment.NewLine, e, operation);
+                    var message = string.Format("Unable to {0} event log source: {1}{2}{2}{3}",
+                        operation, source, Environment.NewLine, e);
                     LogError(message);
                 }
                 catch
